@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows.Media.Media3D;
 
 namespace BraviTix
@@ -10,7 +9,7 @@ namespace BraviTix
         double angle;           //The angle on the xy axis
         double angleZ;          //The angle on the z axis
         double zoomValue;       //How far the camera is from the focus point
-        Vector3D difference;    //The vector form the focus point to the camera
+        Vector3D difference;    //The vector from the focus point to the camera
         Vector3D vector;        //The direction vector, scaled so its largest component is 1
         PerspectiveCamera cam;
 
@@ -33,18 +32,15 @@ namespace BraviTix
         /// </summary>
         public void calculateVector(Vector3D difference)
         {
-            double biggestDiff;
-            biggestDiff = Math.Abs(difference.X);
+            double biggestDiff = Math.Abs(difference.X);
             if (Math.Abs(difference.Y) > biggestDiff)
                 biggestDiff = Math.Abs(difference.Y);
             if (Math.Abs(difference.Z) > biggestDiff)
                 biggestDiff = Math.Abs(difference.Z);
-            Vector3D temp = new Vector3D();
             // An all-zero difference gives NaN components here.
-            temp.X = difference.X / biggestDiff;
-            temp.Y = difference.Y / biggestDiff;
-            temp.Z = difference.Z / biggestDiff;
-            vector = temp;
+            vector.X = difference.X / biggestDiff;
+            vector.Y = difference.Y / biggestDiff;
+            vector.Z = difference.Z / biggestDiff;
         }
 
         public void moveCamera()
